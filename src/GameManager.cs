@@ -331,6 +331,7 @@ public class GameManager : MonoBehaviour {
 			if (appleshooted >= appleToShoot) {			
 				
 				PlayerPrefs.SetString("Win","Comp");
+				PlayerPrefs.SetInt ("Score", GameController.score);
 				
 				if(PlayerPrefs.GetInt ("Level") >= 20)
 				{
