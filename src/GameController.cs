@@ -394,9 +394,9 @@ public class GameController : MonoBehaviour
 			gamePaused = true;
 		}
 		
-		// Level 1 starts paused until the help has run once; every other level is unpaused here,
+		// Level 1 outside classic mode starts paused until the help has run once; every other level is unpaused here,
 		// which also overrides the bonuslevel branch above since bonuslevel was just set false.
-		if (currentLevel == 1 && helprun == false)
+		if (!MenuPage.classicMode && currentLevel == 1 && helprun == false)
 		{
 			Camera.main.transform.LookAt(mainAim.transform);
 			gamePaused = true;

@@ -162,7 +162,7 @@ public class LevelTests : Play
 	public void ClassicModeMovesThePlayerBackForTheNextDistanceWithAStrongerBow ()
 	{
 		MenuPage.classicMode = true;
-		Open ("InGame", "wait 0.5", "drag 0 0", "wait 3");
+		Open ("InGame", "pref Level 1", "wait 0.5", "drag 0 0", "wait 3");
 		Assert.Equal ("Next Distance:15F", Text ("DistanceAnim"));
 		Assert.Equal (4000, GameController.bowStrength);
 		Do ("click Nextlevel", "wait 1");
