@@ -698,19 +698,21 @@ public class GameController : MonoBehaviour
 		if (MenuPage.timerModeBool == false) {
 		print ("................" + totalArrows);
 		
-			// One left here means the arrow just fired was the last counted one.
-			if(totalArrows <= 1){
+			// One left here means the arrow just fired was the last counted one; once a tap has
+			// readied the next arrow, the count no longer holds the fired one and none must be left.
+			if(totalArrows <= (arrowReady ? 0 : 1)){
 				print ("arrows... : " );
 				levelFail = true;
 			}
 		
 		}//end of if
 		
-		if (MenuPage.timerModeBool == true && totalArrows <= 1) {
+		if (MenuPage.timerModeBool == true && totalArrows <= (arrowReady ? 0 : 1)) {
 			levelFail = true;
 		}
 		
-		if (levelFail)  {
+		// A level completed before this check is not failed.
+		if (levelFail && !LEVELCOMPLETE)  {
 			//if level fail
 			
 			sc.levelfailsoundd();

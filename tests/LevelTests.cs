@@ -137,6 +137,29 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void ATapThatReadiesTheLastArrowEarlyLeavesItToBeShotBeforeTheLevelFails ()
+	{
+		Open ("InGame", "pref Level 1", "wait 0.2", "click helpClose", "drag 0 500", "wait 3", "drag 0 500", "wait 1", "click Apple0", "wait 4");
+		Assert.Equal (1, GameController.totalArrows);
+		Assert.Null (Find ("LevelFailScreen"));
+		Do ("drag 0 500", "wait 5");
+		Assert.NotNull (Find ("LevelFailScreen"));
+	}
+
+	[Fact]
+	public void ALevelCompletedByTimeBeforeItsLastArrowIsCheckedIsNotFailed ()
+	{
+		MenuPage.timerModeBool = true;
+		Open ("InGame", "pref Level 4", "wait 0.5");
+		for (int k = 1; k < 6; k++)
+			Do ("drag 0 500", "wait 2.5");
+		Do ("wait 33.5", "drag 0 500", "wait 3");
+		Assert.True (GameController.LEVELCOMPLETE);
+		Do ("wait 2");
+		Assert.Null (Find ("LevelFailScreen"));
+	}
+
+	[Fact]
 	public void TheTimerCountsDownAndFailsTheLevelAtZero ()
 	{
 		MenuPage.timerModeBool = true;
