@@ -10,8 +10,7 @@ public class HelpPopUp : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-	// Fires on any frame the mouse position lies inside the popup, not only on a click.
-	if (helpPopUp.GetScreenRect().Contains(Input.mousePosition))
+	if (helpPopUp.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0))
 	{
 		print("help close..........");
 		GameController.gamePaused=false;

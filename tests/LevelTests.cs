@@ -91,8 +91,9 @@ public class LevelTests : Play
 		Assert.True (GameController.gamePaused);
 		Assert.Equal (0, Time.timeScale);
 		Assert.NotNull (Find ("helppop"));
-		Do ("drag 0 0");
+		Do ("drag 300 170");
 		Assert.Null (Find ("arr(Clone)"));
+		Assert.NotNull (Find ("helppop"));
 		Do ("click PauseButton");
 		Assert.Null (Find ("PausePopup"));
 		Do ("click helpClose");
