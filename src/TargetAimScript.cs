@@ -63,9 +63,9 @@ public class TargetAimScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hit sequence in steps: after 0.2 s the replacement arrow is pushed forward, then 0.8 s later
-	/// time runs at normal speed again. The slow camera is dropped 1.8 s after that, and the target
-	/// and arrow go 2 s later.
+	/// Hit sequence in steps: after 0.2 s the arrow (on the trigger path its replacement) is pushed
+	/// forward, then 0.8 s later time runs at normal speed again. The slow camera is dropped 1.8 s
+	/// after that, and the target and arrow go 2 s later.
 	/// </summary>
 	IEnumerator ResetTimeScale()
 	{
@@ -163,6 +163,7 @@ public class TargetAimScript : MonoBehaviour {
 	void OnCollisionEnter(Collision coll) {
 		
 		if(coll.gameObject.name == "arr(Clone)") {
+			shootArrow = coll.gameObject;
 			camSlow.enabled = true;
 			camSlow.depth = 1;
 			StartCoroutine("ResetTimeScale");
