@@ -60,7 +60,7 @@ public class GameWin : MonoBehaviour {
 		print ("LevelComplete");
 		
 		iTween.MoveTo(homeGui2.gameObject, iTween.Hash("x",0.40,"time", 0.1, "delay", 0.4,"easetype", "spring"));
-		iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha",1,"time", 0.1, "delay", 0.2,"easeInQuad", "spring"));
+		iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha",1,"time", 0.1, "delay", 0.2,"easetype", "spring"));
 		iTween.MoveTo(moreGui.gameObject, iTween.Hash("x",0.68,"time", 0.1, "delay", 0.36,"easetype", "spring"));
 
 		
