@@ -462,13 +462,12 @@ public class GameController : MonoBehaviour
 	}//end of update
 	
 	/// <summary>
-	/// In timer mode a countdown at zero sends LevelFail every unpaused frame until the level is
-	/// completed or paused.
+	/// In timer mode a countdown at zero sends LevelFail once, unless the level is completed.
 	/// </summary>
 	void checklevelfail()
 	{
 		
-		if (MenuPage.timerModeBool && !bonuslevel && LEVELCOMPLETE == false && revtime <= 0)
+		if (MenuPage.timerModeBool && !bonuslevel && LEVELCOMPLETE == false && revtime <= 0 && !GameManager.CheckLevelFail)
 		{
 
 				GameObject.Find("GameManager").SendMessage("LevelFail");

@@ -171,6 +171,8 @@ public class LevelTests : Play
 		Do ("wait 1.5");
 		Assert.Equal ("00:00", Text ("TimerText"));
 		Assert.NotNull (Find ("LevelFailScreen"));
+		Do ("wait 2");
+		Assert.Equal (1, Count (Log, "runActions LEVELFAIL_page"));
 	}
 
 	[Fact]
