@@ -42,7 +42,7 @@ public class GameWin : MonoBehaviour {
 		TweenPage ();
 		
 		// Runs once per visit to this screen, so every load adds the current Score again.
-		PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Score"));
+		PlayerPrefs.SetInt (gameEnum.TotalScore, PlayerPrefs.GetInt (gameEnum.TotalScore) + PlayerPrefs.GetInt ("Score"));
 		
 		Invoke("ShowAd",0.85f);
 		
@@ -86,7 +86,7 @@ public class GameWin : MonoBehaviour {
 	void OnGUI () {
 		if(!hideGui){
 			GUI.skin = gskin;
-			GUI.Label (new Rect(Screen.width * 0.625f, Screen.height * 0.575f, Screen.width * 0.3f, Screen.height * 0.16f), "" + PlayerPrefs.GetInt ("TotalScore"));
+			GUI.Label (new Rect(Screen.width * 0.625f, Screen.height * 0.575f, Screen.width * 0.3f, Screen.height * 0.16f), "" + PlayerPrefs.GetInt (gameEnum.TotalScore));
 			
 		}
 	}
