@@ -616,8 +616,7 @@ public class GameController : MonoBehaviour
 					
 					// The clone is named "arr(Clone)", which CheckLevelFail and GarbageCollision
 					// look up by name.
-					shootArrow = Instantiate(Resources.Load("arr")
-	                                         as GameObject) as GameObject;
+					shootArrow = Instantiate(Resources.Load("arr")) as GameObject;
 										
 					// Runs after 1.5 s of scaled time, so the slow motion below stretches the real
 					// wait.

@@ -100,7 +100,7 @@ public class TargetAimScript : MonoBehaviour {
 		if(coll.gameObject.name == "arr(Clone)") {	
 			
 			Destroy(coll.gameObject);
-			shootArrow = Instantiate(Resources.Load("arrMe") as GameObject) as GameObject;
+			shootArrow = Instantiate(Resources.Load("arrMe")) as GameObject;
 			shootArrow.rigidbody.isKinematic = false;
 			shootArrow.transform.position = coll.transform.position;
 			shootArrow.transform.rotation = coll.transform.rotation;

@@ -67,7 +67,7 @@ public class TargetAimScriptMe : MonoBehaviour {
 				Destroy(gameObject,2);		
 			
 			Destroy(coll.gameObject);
-			shootArrow = Instantiate(Resources.Load("arrMe") as GameObject) as GameObject;
+			shootArrow = Instantiate(Resources.Load("arrMe")) as GameObject;
 			shootArrow.rigidbody.isKinematic = false;
 			shootArrow.transform.position = coll.transform.position;
 			shootArrow.transform.rotation = coll.transform.rotation;
