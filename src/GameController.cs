@@ -666,11 +666,9 @@ public class GameController : MonoBehaviour
 				
 					// 0.005 units per pixel; valSign flips the horizontal drag direction along z,
 					// e.g. 100 px right moves z by 0.5 * valSign.
-					float tempvar = diff.y * 0.005f;
-					
 					finalpos += new Vector3(
 					                        0,
-					                        tempvar,
+					                        diff.y * 0.005f,
 					                        diff.x * 0.005f * valSign);
 			}								
 			

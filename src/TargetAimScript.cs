@@ -115,7 +115,7 @@ public class TargetAimScript : MonoBehaviour {
 				transform.FindChild("split"+i).rigidbody.isKinematic = false;
 				transform.FindChild("split"+i).rigidbody.AddExplosionForce(200,transform.position,10.0f,2.0f);
 			}
-			GameObject spl = Instantiate(Resources.Load("AppleEffect"),coll.transform.position,coll.transform.rotation) as GameObject;
+			Instantiate(Resources.Load("AppleEffect"),coll.transform.position,coll.transform.rotation);
 			Debug.Log("Apple Effect Executed");
 			
 			blastready = true;
@@ -140,8 +140,6 @@ public class TargetAimScript : MonoBehaviour {
 				// 1 s delay.
 				StartCoroutine("showcoin");
 			}else{
-				Vector3 direction = transform.position - Camera.main.transform.position;
-				direction.Normalize();
 				scoreobj.transform.position = transform.position;
 				
 			iTween.MoveTo(scoreobj, iTween.Hash( "y", scoreobj.transform.position.y+200, "delay",1.0f, "easeType", "easeInQuint"));
@@ -190,8 +188,6 @@ public class TargetAimScript : MonoBehaviour {
 			{
 				StartCoroutine("showcoin");
 			}else{
-				Vector3 direction = transform.position - Camera.main.transform.position;
-				direction.Normalize();
 				scoreobj.transform.position = transform.position;
 				
 			iTween.MoveTo(scoreobj, iTween.Hash( "y", scoreobj.transform.position.y+200, "delay",1.0f, "easeType", "easeInQuint"));

@@ -84,8 +84,8 @@ public class TargetAimScriptMe : MonoBehaviour {
 				transform.FindChild("split"+i).rigidbody.AddExplosionForce(200,transform.position,10.0f,2.0f);
 				}
 			}
-			GameObject crumbs = Instantiate(Resources.Load("AppleEffect"),coll.transform.position,coll.transform.rotation) as GameObject;
-			GameObject flyingcrumbs = Instantiate(Resources.Load("AppleEffectPr"),coll.transform.position,coll.transform.rotation) as GameObject;
+			Instantiate(Resources.Load("AppleEffect"),coll.transform.position,coll.transform.rotation);
+			Instantiate(Resources.Load("AppleEffectPr"),coll.transform.position,coll.transform.rotation);
 			Debug.Log("Apple Effect Executed");
 			
 			blastready = true;
@@ -101,13 +101,6 @@ public class TargetAimScriptMe : MonoBehaviour {
 			
 			dist_from_center = distt.magnitude;
 				
-			if(GameController.currentLevel == 2)
-			{
-			}else{
-				Vector3 direction = transform.position - Camera.main.transform.position;
-				direction.Normalize();
-			}
-			
 			iscoll = true;
 			
 			GameController.num_targets++;
