@@ -109,7 +109,7 @@ public class BowSelectionPage : MonoBehaviour
 			// Dispatch is by the hit object's name, so these strings must match the scene.
 			switch (hit.transform.name) {
 			case "LeftArrow": 
-				PrewBtnFunction ();
+				PrevBtnFunction ();
 				break; 
 			case "RightArrow": 
 				NextBtnFunction ();
@@ -242,7 +242,7 @@ public class BowSelectionPage : MonoBehaviour
 		}
 	}
 
-	void PrewBtnFunction ()
+	void PrevBtnFunction ()
 	{
 		// lvlClickCount is 0 at bow 1 and drops by one per Next, so bow 5 is -4.
 		lvlClickCount++;
