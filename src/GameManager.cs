@@ -339,7 +339,7 @@ public class GameManager : MonoBehaviour {
 				}
 				else
 				{
-					Invoke ("LevelComplet", 2.5f);
+					Invoke ("LevelComplete", 2.5f);
 				}
 				
 				
@@ -389,7 +389,7 @@ public class GameManager : MonoBehaviour {
 		Application.LoadLevel ("GameWinPage");
 	}
 	
-	void LevelComplet () {
+	void LevelComplete () {
 		Application.LoadLevel ("LevelComplete");
 	}
 	
