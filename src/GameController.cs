@@ -775,9 +775,9 @@ public class GameController : MonoBehaviour
 		
 		if(Arrows.Count > 1)
 		{
-		    GameObject obj = Arrows[0]; 
+		    GameObject oldest = Arrows[0]; 
 		    Arrows.RemoveAt(0);
-		    DestroyObject(obj);
+		    DestroyObject(oldest);
 		}
 	}//end of point arrow direction
 	
